@@ -1,0 +1,10 @@
+namespace LogonEight.Types
+{
+    public enum TimePeriodType
+    {
+        Minute,
+        Hourly,
+        Daily,
+        Weekly,
+    }
+}
