@@ -1,0 +1,15 @@
+namespace Tests
+{
+    using System;
+    using LogonEight.Types;
+    using Xunit;
+
+    public class OptionTests
+    {
+        [Fact]
+        public void NewOptionFolderPathIsThePicturesFolder()
+        {
+            Assert.Equal(Environment.GetFolderPath(Environment.SpecialFolder.MyPictures), new Option().folderPath);
+        }
+    }
+}
