@@ -60,25 +60,24 @@ namespace UI.Theme
             WebResponse response = null;
             try
             {
-                string url = logErrorUrl;
                 string postData = "applicationName=" + applicationName + "&version=" + version + "&osVersion=" + GetOSVersion() + "&stackTrace=";
                 postData += excep.ToString();
                 postData = postData.Replace(@"\", @"\\");
-                postData = HttpUtility.UrlEncode("e=" + Hash(postData));
+                postData = HttpUtility.UrlEncode("e=" + Encode(postData));
 
                 // Create a new encoding.
                 ASCIIEncoding encoding = new ASCIIEncoding();
-                byte[] _postData = encoding.GetBytes(postData);
-                wr = HttpWebRequest.Create(url);
+                byte[] postDataBytes = encoding.GetBytes(postData);
+                wr = HttpWebRequest.Create(logErrorUrl);
                 ((HttpWebRequest)wr).UserAgent = userAgent;
                 wr.Timeout = 5000;
                 wr.Method = "POST";
                 wr.ContentType = "application/x-www-form-urlencoded";
-                wr.ContentLength = _postData.Length;
+                wr.ContentLength = postDataBytes.Length;
 
                 using (Stream dataStream = wr.GetRequestStream())
                 {
-                    dataStream.Write(_postData, 0, _postData.Length);
+                    dataStream.Write(postDataBytes, 0, postDataBytes.Length);
                     dataStream.Close();
                 }
 
@@ -97,14 +96,13 @@ namespace UI.Theme
             }
         }
 
-        private static string Hash(string s)
+        private static string Encode(string s)
         {
-            StringBuilder sb = new StringBuilder(s);
             StringBuilder newString = new StringBuilder(s.Length);
 
             for (int charCounter = 0; charCounter < s.Length; charCounter++)
             {
-                char c = sb[charCounter];
+                char c = s[charCounter];
                 c++;
                 newString.Append(c);
 
@@ -211,8 +209,8 @@ namespace UI.Theme
 
             try
             {
-                string var = Environment.GetEnvironmentVariable("ProgramFiles(x86)");
-                enviromentBits = (string.IsNullOrEmpty(var)) || (string.Compare(var, 0, "x", 0, 3, true) == 0) ? 32 : 64;
+                string programFilesX86 = Environment.GetEnvironmentVariable("ProgramFiles(x86)");
+                enviromentBits = (string.IsNullOrEmpty(programFilesX86)) || (string.Compare(programFilesX86, 0, "x", 0, 3, true) == 0) ? 32 : 64;
             }
             catch
             {

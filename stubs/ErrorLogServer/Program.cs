@@ -47,9 +47,9 @@ namespace ErrorLogServer
         /// <returns>The report.</returns>
         public static string Decode(string body)
         {
-            string hashed = HttpUtility.UrlDecode(body).Substring("e=".Length);
-            StringBuilder report = new StringBuilder(hashed.Length);
-            foreach (char c in hashed)
+            string encoded = HttpUtility.UrlDecode(body).Substring("e=".Length);
+            StringBuilder report = new StringBuilder(encoded.Length);
+            foreach (char c in encoded)
             {
                 report.Append((char)(c - 1));
             }
