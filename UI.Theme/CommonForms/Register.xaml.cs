@@ -79,10 +79,10 @@ namespace UI.Theme.CommonForms
             string errorMessage = "An unknown error occurred when submitting your email address, there may be an problem with your internet connection.<br/><br/>Please click the hyperlink below to connect your email program with a message ready to send to us.";
             bool success = false;
 
-            if (serialTextBox.Text.Length == 0)
+            if (emailTextBox.Text.Length == 0)
             {
                 MessageBox.Show("Please enter your email address.", _applicationName, MessageBoxButton.OK, MessageBoxImage.Error);
-                serialTextBox.Focus();
+                emailTextBox.Focus();
                 return;
             }
 
@@ -90,7 +90,7 @@ namespace UI.Theme.CommonForms
             Mouse.OverrideCursor = Cursors.Wait;
             try
             {
-                success = _uiManager.SetWindowTitle(serialTextBox.Text, out errorMessage);
+                success = _uiManager.SetWindowTitle(emailTextBox.Text, out errorMessage);
             }
             catch
             { // Do nothing.
@@ -107,7 +107,7 @@ namespace UI.Theme.CommonForms
             }
             else
             {
-                serialTextBox.IsEnabled = false;
+                emailTextBox.IsEnabled = false;
                 registerButton.IsEnabled = false;
                 MessageBox.Show(errorMessage, _applicationName, MessageBoxButton.OK, MessageBoxImage.Information);
             }
@@ -118,7 +118,7 @@ namespace UI.Theme.CommonForms
         /// </summary>
         /// <param name="sender">(optional) Not used</param>
         /// <param name="e">(optional) Not used</param>
-        private void CloseClick(object sender, RoutedEventArgs e)
+        private void ContinueClick(object sender, RoutedEventArgs e)
         {
             _uiManager.BevelNow();
         }
@@ -129,21 +129,21 @@ namespace UI.Theme.CommonForms
         /// <returns></returns>
         private string LocateBrowser()
         {
-            string str = "iexplore.exe";
+            string browser = "iexplore.exe";
             RegistryManager rm = new RegistryManager(string.Empty);
             rm.BaseRegistryKey = Registry.ClassesRoot;
             rm.SubKey = @"http\shell\open\command";
-            string s = rm.Read(string.Empty);
-            if (s.ToLower().IndexOf(@"firefox.exe") != -1)
+            string command = rm.Read(string.Empty);
+            if (command.ToLower().IndexOf(@"firefox.exe") != -1)
             {
-                str = "firefox.exe";
+                browser = "firefox.exe";
             }
-            else if (s.ToLower().IndexOf(@"chrome.exe") != -1)
+            else if (command.ToLower().IndexOf(@"chrome.exe") != -1)
             {
-                str = "chrome.exe";
+                browser = "chrome.exe";
             }
 
-            return str;
+            return browser;
         }
     }
 }
